@@ -1,0 +1,50 @@
+using System;
+
+public class Index<TK,TR> : Lookup<TK,TR>, IChanged 
+    where TR : class, new()
+{
+    public event Action<TK, TR> Getting = delegate { };
+    public event Action<TK, TR,TR> Setting;
+
+    static Action<TK, TR> adb;
+
+    public void Changed(object index)
+    {
+       if (Setting != null)
+       {
+           TR rem = null;
+           if (ContainsKey((TK)index))
+               rem = this[(TK)index];
+           // Passing the same entry as old and new marks a re-announcement; both are null when the
+           // key is absent.
+           Setting((TK)index, rem, rem);
+       }
+    }
+
+    public override TR this[TK index]
+    {
+        get
+        {
+            if (ContainsKey(index))
+                return base[index];
+            var n = new TR();
+            if (n is INeedParent)
+                (n as INeedParent).SetParent(this, index);
+            base[index] = n;
+            Getting(index, n);
+            return n;
+        }
+        set
+        {
+            if (Setting != null)
+            {
+                TR rem = null;
+                if (ContainsKey(index))
+                    rem = this[index];
+                // Raised before storing, so handlers still find the old entry under this key.
+                Setting(index, rem, value);
+            }
+            base[index] = value;
+        }
+    }
+}
