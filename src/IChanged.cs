@@ -1,0 +1,4 @@
+public interface IChanged
+{
+    void Changed(object index);
+}

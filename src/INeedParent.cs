@@ -1,0 +1,4 @@
+public interface INeedParent
+{
+    void SetParent(IChanged parent, object index);
+}
