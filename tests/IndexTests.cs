@@ -3,9 +3,8 @@ using Xunit;
 
 public class Entry : INeedParent
 {
-    public IChanged Parent;
-    public object Key;
-    public void SetParent(IChanged parent, object index) => (Parent, Key) = (parent, index);
+    public System.Action Changed;
+    public void SetParent(IChanged parent, object index) => Changed = () => parent.Changed(index);
 }
 
 public class IndexTests
@@ -46,7 +45,7 @@ public class IndexTests
         var n = index["a"];
         index.Changed("a");
         index.Setting += Setting;
-        n.Parent.Changed(n.Key);
+        n.Changed();
         index.Changed("b");
         Assert.Equal<object>(["a", n, n, "b", null, null], got);
     }
