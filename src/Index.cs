@@ -6,8 +6,6 @@ public class Index<TK,TR> : Lookup<TK,TR>, IChanged
     public event Action<TK, TR> Getting = delegate { };
     public event Action<TK, TR,TR> Setting;
 
-    static Action<TK, TR> adb;
-
     public void Changed(object index)
     {
        if (Setting != null)
