@@ -26,8 +26,8 @@ public class Index<TK,TR> : Lookup<TK,TR>, IChanged
             if (ContainsKey(index))
                 return base[index];
             var n = new TR();
-            if (n is INeedParent)
-                (n as INeedParent).SetParent(this, index);
+            if (n is INeedParent child)
+                child.SetParent(this, index);
             base[index] = n;
             Getting(index, n);
             return n;
