@@ -10,12 +10,12 @@ public class Index<TK,TR> : Lookup<TK,TR>, IChanged
     {
        if (Setting != null)
        {
-           TR rem = null;
+           TR old = null;
            if (ContainsKey((TK)index))
-               rem = this[(TK)index];
+               old = this[(TK)index];
            // Passing the same entry as old and new marks a re-announcement; both are null when the
            // key is absent.
-           Setting((TK)index, rem, rem);
+           Setting((TK)index, old, old);
        }
     }
 
@@ -36,11 +36,11 @@ public class Index<TK,TR> : Lookup<TK,TR>, IChanged
         {
             if (Setting != null)
             {
-                TR rem = null;
+                TR old = null;
                 if (ContainsKey(index))
-                    rem = this[index];
+                    old = this[index];
                 // Raised before storing, so handlers still find the old entry under this key.
-                Setting(index, rem, value);
+                Setting(index, old, value);
             }
             base[index] = value;
         }
